@@ -5,7 +5,7 @@ using System.Data;
 using System.Data.OleDb;
 using lehrerabsenzen.filter;
 using lehrerabsenzen.labs_klassen;
-using hilfsmethoden;
+using lehrerabsenzen.hilfsmethoden;
 
 namespace lehrerabsenzen.labs_dbl
 {

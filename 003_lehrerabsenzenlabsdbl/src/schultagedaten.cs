@@ -69,65 +69,59 @@ namespace lehrerabsenzen.labs_dbl
             // Zuordnen des Transaction-Elements zur Command-Instanz
             updcommand.Transaction = updtrans;
             updcommand.CommandText = sql;
-            // Only days contained in the list are written, each with istschule = 1. Rows for the
-            // other days are not changed by this method.
-            if(einstellungen.schultageliste.Contains(DayOfWeek.Monday)){
+            // Every day is written: istschule tells whether the list contains that day, so a day
+            // taken out of the list is stored as no school day.
+            {
                 updcommand.Parameters.Clear();
                 // The order istschule before id matches the placeholders, because OLE DB binds by
                 // position.
-                updcommand.Parameters.AddWithValue("istschule", 1);
+                updcommand.Parameters.AddWithValue("istschule", einstellungen.schultageliste.Contains(DayOfWeek.Monday));
                 updcommand.Parameters.AddWithValue("schultae_id", 0);
                 updcommand.ExecuteNonQuery();
               
             }
-            if (einstellungen.schultageliste.Contains(DayOfWeek.Tuesday))
             {
                 updcommand.Parameters.Clear();
-                updcommand.Parameters.AddWithValue("istschule", 1);
+                updcommand.Parameters.AddWithValue("istschule", einstellungen.schultageliste.Contains(DayOfWeek.Tuesday));
                 updcommand.Parameters.AddWithValue("schultae_id", 1);
                 updcommand.ExecuteNonQuery();
 
             }
 
-            if (einstellungen.schultageliste.Contains(DayOfWeek.Wednesday))
             {
                 updcommand.Parameters.Clear();
-                updcommand.Parameters.AddWithValue("istschule", 1);
+                updcommand.Parameters.AddWithValue("istschule", einstellungen.schultageliste.Contains(DayOfWeek.Wednesday));
                 updcommand.Parameters.AddWithValue("schultae_id", 2);
                 updcommand.ExecuteNonQuery();
 
             }
-            if (einstellungen.schultageliste.Contains(DayOfWeek.Thursday))
             {
                 updcommand.Parameters.Clear();
-                updcommand.Parameters.AddWithValue("istschule", 1);
+                updcommand.Parameters.AddWithValue("istschule", einstellungen.schultageliste.Contains(DayOfWeek.Thursday));
                 updcommand.Parameters.AddWithValue("schultae_id", 3);
                 updcommand.ExecuteNonQuery();
 
             }
 
-            if (einstellungen.schultageliste.Contains(DayOfWeek.Friday))
             {
                 updcommand.Parameters.Clear();
-                updcommand.Parameters.AddWithValue("istschule", 1);
+                updcommand.Parameters.AddWithValue("istschule", einstellungen.schultageliste.Contains(DayOfWeek.Friday));
                 updcommand.Parameters.AddWithValue("schultae_id", 4);
                 updcommand.ExecuteNonQuery();
 
             }
 
-            if (einstellungen.schultageliste.Contains(DayOfWeek.Saturday))
             {
                 updcommand.Parameters.Clear();
-                updcommand.Parameters.AddWithValue("istschule", 1);
+                updcommand.Parameters.AddWithValue("istschule", einstellungen.schultageliste.Contains(DayOfWeek.Saturday));
                 updcommand.Parameters.AddWithValue("schultae_id", 5);
                 updcommand.ExecuteNonQuery();
 
             }
 
-            if (einstellungen.schultageliste.Contains(DayOfWeek.Sunday))
             {
                 updcommand.Parameters.Clear();
-                updcommand.Parameters.AddWithValue("istschule",1);
+                updcommand.Parameters.AddWithValue("istschule", einstellungen.schultageliste.Contains(DayOfWeek.Sunday));
                 updcommand.Parameters.AddWithValue("schultae_id", 6);
                 updcommand.ExecuteNonQuery();
 
