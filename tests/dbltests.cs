@@ -13,28 +13,10 @@ namespace lehrerabsenzen.tests
     {
         static DateTime d(int tag) { return new DateTime(2024, 3, tag); }
 
-        /// <summary>
-        /// Eine Dienstart, eine Absenzenart und zwei Lehrer in einer frischen Datenbank.
-        /// </summary>
         static List<lehrer> grunddaten()
         {
             testdb.neu();
-            dienstartdaten.create_dienstart("A13");
-            absenzenartdaten.create_absenzenart("Krankheit");
-            einstellungen.Absenzenartdict = absenzenartdaten.getabsenzenartdict();
-            einstellungen.Dienstartdict = dienstartdaten.getdienstartdict();
-            dienstart da = dienstartdaten.getdienstart(1);
-            lehrerdaten.createlehrer(new lehrer(true, 0, "Zeller", "Anna", "ZA", da, true));
-            lehrerdaten.createlehrer(new lehrer(true, 0, "Adam", "Bert", "AB", da, false));
-            return lehrerdaten.lehrerliste();
-        }
-
-        static absenz neueabsenz(lehrer l, int art, params DateTime[] tage)
-        {
-            absenz ab = new absenz(true, absenzenartdaten.getabsenezart(art), l, tage[0], "", 1, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);
-            foreach (DateTime t in tage)
-                ab.Terminliste.Add(new termine(0, t));
-            return ab;
+            return testdb.grunddaten();
         }
 
         [Fact]
@@ -60,9 +42,9 @@ namespace lehrerabsenzen.tests
         public void absenz_anlegen_lesen_aendern_loeschen()
         {
             lehrer l = grunddaten()[0];
-            absenz ab = neueabsenz(l, 1, d(3), d(1), d(2));
+            absenz ab = testdb.neueabsenz(l, 1, d(3), d(1), d(2));
             absenzendaten.createabsenz(ab);
-            absenzendaten.createabsenz(neueabsenz(l, 1, d(10)));
+            absenzendaten.createabsenz(testdb.neueabsenz(l, 1, d(10)));
             Assert.NotEqual(0, ab.Id);
             Assert.All(ab.Terminliste, t => Assert.Equal(ab.Id, t.Absenz_id));
 
@@ -95,7 +77,7 @@ namespace lehrerabsenzen.tests
             absenzenartdaten.edit_absenzenart(id, "Dienstreise");
             einstellungen.Absenzenartdict = absenzenartdaten.getabsenzenartdict();
             Assert.Equal("Dienstreise", einstellungen.Absenzenartdict[id]);
-            absenzendaten.createabsenz(neueabsenz(l, id, d(1)));
+            absenzendaten.createabsenz(testdb.neueabsenz(l, id, d(1)));
 
             absenzenartdaten.delete_absenzenart(id);
             einstellungen.Absenzenartdict = absenzenartdaten.getabsenzenartdict();

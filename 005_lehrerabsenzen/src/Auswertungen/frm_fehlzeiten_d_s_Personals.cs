@@ -479,7 +479,9 @@ namespace lehrerabsenzen.Auswertungen
             // absenzenartfilter setzen
             absenzenartfilter af_art = new absenzenartfilter(aaliste_auswahl);
 
-            // filter ausführen
+            // filter ausführen; die Absenzen werden frisch gelesen, weil terminfilter ihre
+            // Terminlisten auf den Zeitraum kürzt
+            absenzenliste = absenzendaten.absenzenliste();
             List<absenz> aliste1 = tf_termin.filtern(absenzenliste);
             // The type filter runs on the date-filtered list. Each group filter below then works
             // on the same list aliste2, so one absence can count in several groups if its service
