@@ -59,13 +59,14 @@ namespace System.Data.OleDb
 
     public class OleDbParameter
     {
+        /// <summary>
+        /// Der Name wird nicht gebraucht: gebunden wird nach der Stelle.
+        /// </summary>
         public OleDbParameter(string name, object value)
         {
-            ParameterName = name;
             Value = value;
         }
 
-        public string ParameterName { get; set; }
         public object Value { get; set; }
     }
 
