@@ -139,6 +139,9 @@ namespace lehrerabsenzen.tests
                     lb.SelectedIndex = 0;
                     dialog.antworten(DialogResult.Yes, () => dialog.antworten(DialogResult.OK, () => meldungen++));
                     lb.ContextMenuStrip.Items["absenzenartLöschenToolStripMenuItem"].PerformClick();
+                    // Rechtsklick ins Leere hebt die Auswahl auf; bearbeiten ändert dann nichts
+                    dialog.ausloesen(lb, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 5, lb.Height - 5, 0));
+                    lb.ContextMenuStrip.Items["abenzenartBearbeitenToolStripMenuItem"].PerformClick();
                     nachher = namen(f, "listBox1");
                     dialog.finden<Button>(f, "btn_close").PerformClick();
                 });
@@ -237,10 +240,12 @@ namespace lehrerabsenzen.tests
             absenzendaten.createabsenz(testdb.neueabsenz(l[0], 1, tage(31, 30)));   // Adam: 30 Tage im Februar
             absenzendaten.createabsenz(testdb.neueabsenz(berg, 1, tage(2, 1)));     // Berg, E13 m: 1 Tag
             absenzendaten.createabsenz(testdb.neueabsenz(berg, 2, tage(3, 1)));     // Fortbildung zählt nicht
-            personalstatistikdaten.kontexte_schreiben(new List<int[]> { new[] { 0, 1 }, new[] { 3, 2 }, new[] { 6, 1 } });
+            // beide Listen "nicht berücksichtigt" sind beim Öffnen leer
+            personalstatistikdaten.kontexte_schreiben(new List<int[]> { new[] { 0, 1 }, new[] { 3, 2 }, new[] { 5, 0 },
+                new[] { 6, 0 }, new[] { 6, 1 }, new[] { 6, 2 } });
             personalstatistikdaten.termine_schreiben(jan, jan.AddDays(1));
 
-            List<string> a13 = null, e13 = null, auswahl = null, a12 = null;
+            List<string> a13 = null, e13 = null, auswahl = null, rest = null, a12 = null;
             List<int[]> eng = null, weit = null, nochmal = null;
             DateTime von = DateTime.MinValue, bis = DateTime.MinValue;
             using (frm_haupt h = new frm_haupt())
@@ -251,13 +256,14 @@ namespace lehrerabsenzen.tests
                     a13 = namen(f, "lb_a13");
                     e13 = namen(f, "lb_e13");
                     auswahl = namen(f, "lb_aa_auswahl");
+                    rest = namen(f, "lb_rest").Concat(namen(f, "lb_aa_rest")).ToList();
+                    dialog.ziehen(dialog.finden<ListBox>(f, "lb_aa_auswahl"), 0, dialog.finden<ListBox>(f, "lb_aa_rest"));
                     von = dialog.finden<DateTimePicker>(f, "dtp_von").Value;
                     eng = bericht(f);
                     dialog.finden<DateTimePicker>(f, "dtp_bis").Value = new DateTime(2025, 3, 31);
                     weit = bericht(f);
                     nochmal = bericht(f);
                     dialog.ziehen(dialog.finden<ListBox>(f, "lb_e13"), 0, dialog.finden<ListBox>(f, "lb_a12"));
-                    dialog.ziehen(dialog.finden<ListBox>(f, "lb_aa_auswahl"), 0, dialog.finden<ListBox>(f, "lb_aa_rest"));
                     dialog.finden<Button>(f, "button1").PerformClick();
                 });
                 menue(h, "mi_personalstatistik");
@@ -271,7 +277,8 @@ namespace lehrerabsenzen.tests
             }
             Assert.Equal(new[] { "A13" }, a13);
             Assert.Equal(new[] { "E13" }, e13);
-            Assert.Equal(new[] { "Krankheit" }, auswahl);
+            Assert.Equal(new[] { "Fortbildung", "Krankheit", "unbekannt" }, auswahl);
+            Assert.Empty(rest);
             Assert.Equal(jan, von);
             Assert.Equal(9, eng.Count);
             Assert.Equal(new[] { 2, 2, 0, 0 }, eng[0]);
@@ -282,7 +289,7 @@ namespace lehrerabsenzen.tests
             Assert.Equal(new[] { "E13" }, a12);
             Assert.Equal(new DateTime(2025, 3, 31), bis);
             Assert.Empty(personalstatistikdaten.kontext_lesen(3));
-            Assert.Empty(personalstatistikdaten.kontext_lesen(6));
+            Assert.Equal(new[] { 0, 1 }, personalstatistikdaten.kontext_lesen(6).OrderBy(i => i));
         }
     }
 }

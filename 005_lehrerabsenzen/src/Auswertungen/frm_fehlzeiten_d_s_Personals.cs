@@ -85,15 +85,18 @@ namespace lehrerabsenzen.Auswertungen
         #endregion
 
         /// <summary>
-        /// Setup order: sort, connect lists to BindingSources, restore the saved selection, then
+        /// Setup order: sort, restore the saved selection, connect lists to BindingSources, then
         /// bind and sort once more.
         /// </summary>
         public frm_fehlzeiten_d_s_Personals()
         {
             InitializeComponent();
-            // The lists are sorted before the BindingSources are connected. kontexte_lesen then
-            // moves items with Add, and datasources_setzen sorts again.
+            // The lists are sorted first. kontexte_lesen then moves items with Add, before the
+            // BindingSources see the lists, and datasources_setzen sorts again.
             listen_sortieren();             
+
+            // ausgewählte Kontexte füllen, die in den letzten Sitzungen eingegeben wurden         
+            kontexte_lesen();
 
             // BindingSources mit den Listen verbinden
 
@@ -107,9 +110,6 @@ namespace lehrerabsenzen.Auswertungen
 
             bs_aa_rest.DataSource = aaliste_rest;
             bs_aa_auswahl.DataSource = aaliste_auswahl;
-
-            // ausgewählte Kontexte füllen, die in den letzten Sitzungen eingegeben wurden         
-            kontexte_lesen();
 
             // BindingSources an die Listboxen anbinden
             datasources_setzen();

@@ -27,10 +27,12 @@ namespace lehrerabsenzen.Frm_Absenzenarten
         }
 
         /// <summary>
-        /// Öffnet mit dem Namen der Absenzenart und gibt den neuen zurück, beim Abbrechen string.Empty.
+        /// Öffnet mit dem Namen der Absenzenart und gibt den neuen zurück, beim Abbrechen und ohne
+        /// Absenzenart string.Empty.
         /// </summary>
         public string frm_absenzenart_alt(absenzenart _absenzenart)
         {
+            if (_absenzenart == null) return string.Empty;
             this.Text = "Absenzenart bearbeiten";
             txt_art.Text = _absenzenart.Art;
             return eingabe();
