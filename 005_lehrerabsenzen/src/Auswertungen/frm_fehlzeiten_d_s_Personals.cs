@@ -179,9 +179,10 @@ namespace lehrerabsenzen.Auswertungen
 
         private void lb_a13_DragDrop(object sender, DragEventArgs e)
         {
-            // Add runs while the source list's DoDragDrop is still on the stack. The item is
-            // therefore briefly in both lists until the source handler removes it and rebinds.
+            // Add may run inside the source list's DoDragDrop or, under Mono, after it has
+            // returned. Both handlers therefore rebind after their own change.
             daliste_a13.Add((dienstart)e.Data.GetData(typeof(dienstart)));
+            datasources_setzen();
         }
 
         private void lb_rest_MouseDown(object sender, MouseEventArgs e)
@@ -196,10 +197,9 @@ namespace lehrerabsenzen.Auswertungen
                 {
                     // RemoveAt uses the listbox index as the list index. This holds because each
                     // BindingSource shows its List in list order and the list is re-sorted before
-                    // every rebind. The drop target's DragDrop runs inside DoDragDrop, so the item
-                    // has already been added to the target list when it is removed here. A drop
-                    // back onto the same list appends the item at the end, which leaves pos
-                    // unchanged, so removing at pos takes out the original entry.
+                    // every rebind. The drop target's DragDrop may run before or after this
+                    // removal and rebinds itself. A drop back onto the same list adds the item a
+                    // second time, sorted next to the first, so one entry stays either way.
                     daliste.RemoveAt(pos);
                     datasources_setzen();
                 }
@@ -221,6 +221,7 @@ namespace lehrerabsenzen.Auswertungen
         private void lb_a12_DragDrop(object sender, DragEventArgs e)
         {
             daliste_a12.Add((dienstart)e.Data.GetData(typeof(dienstart)));
+            datasources_setzen();
         }
 
         private void lb_a12_DragEnter(object sender, DragEventArgs e)
@@ -236,6 +237,7 @@ namespace lehrerabsenzen.Auswertungen
         private void lb_a8_DragDrop(object sender, DragEventArgs e)
         {
             daliste_a8.Add((dienstart)e.Data.GetData(typeof(dienstart)));
+            datasources_setzen();
         }
 
         private void lb_a8_DragEnter(object sender, DragEventArgs e)
@@ -251,6 +253,7 @@ namespace lehrerabsenzen.Auswertungen
         private void lb_rest_DragDrop(object sender, DragEventArgs e)
         {
             daliste.Add((dienstart)e.Data.GetData(typeof(dienstart)));
+            datasources_setzen();
         }
 
         private void lb_rest_DragEnter(object sender, DragEventArgs e)
@@ -387,16 +390,19 @@ namespace lehrerabsenzen.Auswertungen
         private void lb_e13_DragDrop(object sender, DragEventArgs e)
         {
             daliste_e13.Add((dienstart)e.Data.GetData(typeof(dienstart)));
+            datasources_setzen();
         }
 
         private void lb_e12_DragDrop(object sender, DragEventArgs e)
         {
             daliste_e12.Add((dienstart)e.Data.GetData(typeof(dienstart)));
+            datasources_setzen();
         }
 
         private void lb_e8_DragDrop(object sender, DragEventArgs e)
         {
             daliste_e8.Add((dienstart)e.Data.GetData(typeof(dienstart)));
+            datasources_setzen();
         }
 
         #endregion
@@ -433,11 +439,13 @@ namespace lehrerabsenzen.Auswertungen
         private void lb_aa_rest_DragDrop(object sender, DragEventArgs e)
         {
             aaliste_rest.Add((absenzenart)e.Data.GetData(typeof(absenzenart)));
+            datasources_setzen();
         }
 
         private void lb_aa_auswahl_DragDrop(object sender, DragEventArgs e)
         {
             aaliste_auswahl.Add((absenzenart)e.Data.GetData(typeof(absenzenart)));
+            datasources_setzen();
         }
 
         private void lb_aa_auswahl_DragEnter(object sender, DragEventArgs e)
