@@ -31,6 +31,14 @@ namespace lehrerabsenzen.labs_klassen
             return (this.id == absArt.id) && (this.art == absArt.art);
         }
 
+        /// <summary>
+        /// Passend zu Equals: gleiche Id gibt gleichen Hashwert.
+        /// </summary>
+        public override int GetHashCode()
+        {
+            return this.id;
+        }
+
         public absenzenart(int ID, string Art)
         {
             this.id = ID;

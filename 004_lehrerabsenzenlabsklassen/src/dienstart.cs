@@ -29,6 +29,14 @@ namespace lehrerabsenzen.labs_klassen
             return (this.id == dienstArt.id) && (this.art == dienstArt.art);
         }
 
+        /// <summary>
+        /// Passend zu Equals: gleiche Id gibt gleichen Hashwert.
+        /// </summary>
+        public override int GetHashCode()
+        {
+            return this.id;
+        }
+
         public int Id { get { return this.id; } }
 
         public string Art { get { return this.art; } }
