@@ -14,9 +14,10 @@ namespace lehrerabsenzen.Frm_Absenzen
         private labs_klassen.absenz absenz;
         private BindingSource bs1;
         /// <summary>
-        /// OK stays the result unless cancel sets No.
+        /// No stays the result unless a delete button sets OK, so closing with Alt+F4 reports
+        /// nothing deleted.
         /// </summary>
-        private DialogResult dr = DialogResult.OK;
+        private DialogResult dr = DialogResult.No;
 
         private void frm_mehrtaegige_loeschen_Load(object sender, EventArgs e)
         {
@@ -32,8 +33,8 @@ namespace lehrerabsenzen.Frm_Absenzen
                 clb_termine.Items.Add(termin);
             }
             ShowDialog();
-            // ShowDialog blocks until a button handler closes the form, so dr holds that button's
-            // choice here.
+            // ShowDialog blocks until the form is closed, so dr holds the choice of the button that
+            // closed it, or No.
             return dr;
         }
 
