@@ -88,11 +88,17 @@ namespace lehrerabsenzen.labs_dbl
                 comm.Parameters.Clear();
                 comm.Parameters.AddWithValue("ID", id);
                 comm.Connection.Open();
-                comm.ExecuteNonQuery();
-                // Reuses the ID parameter already bound for the delete above.
-                comm.CommandText = "UPDATE tbl_absenzen SET id_absenzenart = 0 WHERE (tbl_absenzen.id_absenzenart = ?)";
-                comm.ExecuteNonQuery();
-                comm.Connection.Close();
+                try
+                {
+                    comm.ExecuteNonQuery();
+                    // Reuses the ID parameter already bound for the delete above.
+                    comm.CommandText = "UPDATE tbl_absenzen SET id_absenzenart = 0 WHERE (tbl_absenzen.id_absenzenart = ?)";
+                    comm.ExecuteNonQuery();
+                }
+                finally
+                {
+                    comm.Connection.Close();
+                }
             }
             else
             {
@@ -112,8 +118,14 @@ namespace lehrerabsenzen.labs_dbl
             comm.Parameters.AddWithValue("art", Art);
 
             comm.Connection.Open();
-            comm.ExecuteNonQuery();
-            comm.Connection.Close();
+            try
+            {
+                comm.ExecuteNonQuery();
+            }
+            finally
+            {
+                comm.Connection.Close();
+            }
         }
 
         /// <summary>
@@ -133,8 +145,14 @@ namespace lehrerabsenzen.labs_dbl
                 // ID.
                 comm.Parameters.AddWithValue("ID", id);
                 comm.Connection.Open();
-                comm.ExecuteNonQuery();
-                comm.Connection.Close();
+                try
+                {
+                    comm.ExecuteNonQuery();
+                }
+                finally
+                {
+                    comm.Connection.Close();
+                }
             }
             else
             {

@@ -34,41 +34,48 @@ namespace lehrerabsenzen.labs_dbl
            
             OleDbCommand selectabsenzen = new OleDbCommand(abfrage, einstellungen.con);
             selectabsenzen.Connection.Open();
-            OleDbDataReader reader = selectabsenzen.ExecuteReader();
-            while (reader.Read())
+            try
             {
-                // A new lehrer object is built for every row, so two absences of the same teacher
-                // hold separate teacher instances.
-                lehrer _lehrer = new lehrer((int)reader[1], reader[17].ToString(), reader[18].ToString(), reader[19].ToString(), dienstartdaten.getdienstart((int)reader[20]), (bool)reader[21]);
-                absenz _absenz = new absenz((int)reader[0], absenzenartdaten.getabsenezart((int)reader[2]), _lehrer, (DateTime)reader[3], reader[16].ToString(), (int)reader[4], (int)reader[5], (int)reader[6], (int)reader[7], (int)reader[8], (int)reader[9], (int)reader[10], (int)reader[11], (int)reader[12], (int)reader[13], (int)reader[14], (int)reader[15]);
-                string abfrage_termine = @"SELECT ID, datum FROM tbl_tage WHERE (id_absenz = ?) ORDER BY datum";
-                OleDbCommand select_termine = new OleDbCommand(abfrage_termine, selectabsenzen.Connection);
-                // OLE DB binds "?" placeholders by position, not by name. The parameter name only
-                // documents the value.
-                select_termine.Parameters.Add(new OleDbParameter("id_absenz", _absenz.Id));
-                _absenz.Terminliste = new List<termine>();
-                OleDbDataReader read_termine = select_termine.ExecuteReader();
-                while (read_termine.Read())
+                OleDbDataReader reader = selectabsenzen.ExecuteReader();
+                while (reader.Read())
                 {
-                    termine _termin = new termine();
-                    _termin.Termin_id = (int)read_termine[0];
-                    _termin.Datum = (DateTime)read_termine[1];
-                    _termin.Absenz_id = _absenz.Id;
-                    _absenz.Terminliste.Add(_termin);
+                    // A new lehrer object is built for every row, so two absences of the same teacher
+                    // hold separate teacher instances.
+                    lehrer _lehrer = new lehrer((int)reader[1], reader[17].ToString(), reader[18].ToString(), reader[19].ToString(), dienstartdaten.getdienstart((int)reader[20]), (bool)reader[21]);
+                    absenz _absenz = new absenz((int)reader[0], absenzenartdaten.getabsenezart((int)reader[2]), _lehrer, (DateTime)reader[3], reader[16].ToString(), (int)reader[4], (int)reader[5], (int)reader[6], (int)reader[7], (int)reader[8], (int)reader[9], (int)reader[10], (int)reader[11], (int)reader[12], (int)reader[13], (int)reader[14], (int)reader[15]);
+                    string abfrage_termine = @"SELECT ID, datum FROM tbl_tage WHERE (id_absenz = ?) ORDER BY datum";
+                    OleDbCommand select_termine = new OleDbCommand(abfrage_termine, selectabsenzen.Connection);
+                    // OLE DB binds "?" placeholders by position, not by name. The parameter name only
+                    // documents the value.
+                    select_termine.Parameters.Add(new OleDbParameter("id_absenz", _absenz.Id));
+                    _absenz.Terminliste = new List<termine>();
+                    OleDbDataReader read_termine = select_termine.ExecuteReader();
+                    while (read_termine.Read())
+                    {
+                        termine _termin = new termine();
+                        _termin.Termin_id = (int)read_termine[0];
+                        _termin.Datum = (DateTime)read_termine[1];
+                        _termin.Absenz_id = _absenz.Id;
+                        _absenz.Terminliste.Add(_termin);
+                    }
+                    read_termine.Close();
+                     // Mehrtaegig is derived after the day list is filled, because anzahl_fehltage is
+                     // read from the absence once its days are attached.
+                     if (_absenz.anzahl_fehltage > 1)
+                     {
+                         _absenz.Mehrtaegig = true;
+                     }
+                     else
+                     {
+                         _absenz.Mehrtaegig = false;
+                     }
+                    liste.Add(_absenz);
                 }
-                 // Mehrtaegig is derived after the day list is filled, because anzahl_fehltage is
-                 // read from the absence once its days are attached.
-                 if (_absenz.anzahl_fehltage > 1)
-                 {
-                     _absenz.Mehrtaegig = true;
-                 }
-                 else
-                 {
-                     _absenz.Mehrtaegig = false;
-                 }
-                liste.Add(_absenz);
             }
-            selectabsenzen.Connection.Close();
+            finally
+            {
+                selectabsenzen.Connection.Close();
+            }
             return liste;
         }
         /// <summary>
@@ -89,50 +96,56 @@ namespace lehrerabsenzen.labs_dbl
                             ORDER BY tbl_absenzen.datum, tbl_lehrer.nachname, tbl_lehrer.vorname";
             OleDbCommand selectabsenzen = new OleDbCommand(abfrage, einstellungen.con);
             selectabsenzen.Connection.Open();
-            OleDbDataReader reader = selectabsenzen.ExecuteReader();
-            while (reader.Read()) {
+            try
+            {
+                OleDbDataReader reader = selectabsenzen.ExecuteReader();
+                while (reader.Read()) {
                 
-                lehrer _lehrer = new lehrer((int)reader[1], reader[17].ToString(), reader[18].ToString(), reader[19].ToString(), dienstartdaten.getdienstart((int)reader[20]), (bool)reader[21]);
+                    lehrer _lehrer = new lehrer((int)reader[1], reader[17].ToString(), reader[18].ToString(), reader[19].ToString(), dienstartdaten.getdienstart((int)reader[20]), (bool)reader[21]);
                
-                absenz _absenz = new absenz((int)reader[0], absenzenartdaten.getabsenezart((int)reader[2]), _lehrer, (DateTime)reader[3], reader[16].ToString(), (int)reader[4], (int)reader[5], (int)reader[6], (int)reader[7], (int)reader[8], (int)reader[9], (int)reader[10], (int)reader[11], (int)reader[12], (int)reader[13],(int)reader[14], (int)reader[15]);
+                    absenz _absenz = new absenz((int)reader[0], absenzenartdaten.getabsenezart((int)reader[2]), _lehrer, (DateTime)reader[3], reader[16].ToString(), (int)reader[4], (int)reader[5], (int)reader[6], (int)reader[7], (int)reader[8], (int)reader[9], (int)reader[10], (int)reader[11], (int)reader[12], (int)reader[13],(int)reader[14], (int)reader[15]);
 
-                liste.Add(_absenz);
-            }
-            // The main reader must be closed here, because the same command and connection run the
-            // day queries next.
-            reader.Close();
-            string abfrage_termine = @"SELECT ID, datum FROM tbl_tage WHERE (id_absenz = ?) ORDER BY datum";
-            // The command object is reused for the day query, so only its text and parameters
-            // change inside the loop.
-            selectabsenzen.CommandText = abfrage_termine;
-            foreach (absenz _absenz in liste) {
-                // Clear is needed because the parameter from the previous absence would otherwise
-                // stay bound as the first "?".
-                selectabsenzen.Parameters.Clear();
-                selectabsenzen.Parameters.Add(new OleDbParameter("id_absenz", _absenz.Id));
-                _absenz.Terminliste = new List<termine>();
-                reader = selectabsenzen.ExecuteReader();
-                while (reader.Read())
-                {
-                    termine _termin = new termine();
-                    _termin.Termin_id = (int)reader[0];
-                    _termin.Datum = (DateTime)reader[1];
-                    _termin.Absenz_id = _absenz.Id;
-                    _absenz.Terminliste.Add(_termin);
+                    liste.Add(_absenz);
                 }
-                // Each day reader is closed before the next ExecuteReader runs on the same
-                // command.
+                // The main reader must be closed here, because the same command and connection run the
+                // day queries next.
                 reader.Close();
-                //checken ob Mehrtägig
-                if (_absenz.anzahl_fehltage > 1)
-                {
-                    _absenz.Mehrtaegig = true;
-                }
-                else {
-                    _absenz.Mehrtaegig = false;
+                string abfrage_termine = @"SELECT ID, datum FROM tbl_tage WHERE (id_absenz = ?) ORDER BY datum";
+                // The command object is reused for the day query, so only its text and parameters
+                // change inside the loop.
+                selectabsenzen.CommandText = abfrage_termine;
+                foreach (absenz _absenz in liste) {
+                    // Clear is needed because the parameter from the previous absence would otherwise
+                    // stay bound as the first "?".
+                    selectabsenzen.Parameters.Clear();
+                    selectabsenzen.Parameters.Add(new OleDbParameter("id_absenz", _absenz.Id));
+                    _absenz.Terminliste = new List<termine>();
+                    reader = selectabsenzen.ExecuteReader();
+                    while (reader.Read())
+                    {
+                        termine _termin = new termine();
+                        _termin.Termin_id = (int)reader[0];
+                        _termin.Datum = (DateTime)reader[1];
+                        _termin.Absenz_id = _absenz.Id;
+                        _absenz.Terminliste.Add(_termin);
+                    }
+                    // Each day reader is closed before the next ExecuteReader runs on the same
+                    // command.
+                    reader.Close();
+                    //checken ob Mehrtägig
+                    if (_absenz.anzahl_fehltage > 1)
+                    {
+                        _absenz.Mehrtaegig = true;
+                    }
+                    else {
+                        _absenz.Mehrtaegig = false;
+                    }
                 }
             }
-            selectabsenzen.Connection.Close();           
+            finally
+            {
+                selectabsenzen.Connection.Close();
+            }
             return liste;
         }
         #endregion

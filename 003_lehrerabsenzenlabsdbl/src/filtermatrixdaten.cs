@@ -52,6 +52,8 @@ namespace lehrerabsenzen.labs_dbl
 
                 OleDbCommand cmd = new OleDbCommand(sqlStr_fm, einstellungen.con);
                 cmd.Connection.Open();
+                try
+                {
 
                 OleDbDataReader reader = cmd.ExecuteReader();
                 while (reader.Read())
@@ -170,7 +172,11 @@ namespace lehrerabsenzen.labs_dbl
                 }
 
                 reader.Close();
-                cmd.Connection.Close();
+                }
+                finally
+                {
+                    cmd.Connection.Close();
+                }
 
                 return result;
         }
@@ -189,6 +195,8 @@ namespace lehrerabsenzen.labs_dbl
 
             OleDbCommand cmd = new OleDbCommand(sqlStr_fm, einstellungen.con);
             cmd.Connection.Open();
+            try
+            {
 
             OleDbDataReader reader = cmd.ExecuteReader();
             while (reader.Read())
@@ -325,9 +333,13 @@ namespace lehrerabsenzen.labs_dbl
                     }
 
 
-            // The connection is closed here, which filtermatrixliste_speichern relies on before it
-            // opens the connection again.
-            cmd.Connection.Close();
+            }
+            finally
+            {
+                // The connection is closed here, which filtermatrixliste_speichern relies on before it
+                // opens the connection again.
+                cmd.Connection.Close();
+            }
 
             return result;
         }
@@ -348,6 +360,8 @@ namespace lehrerabsenzen.labs_dbl
             List<filtermatrix> db_fml = getfiltermatrixliste();
             OleDbConnection conn = einstellungen.con;
             conn.Open();
+            try
+            {
 
             foreach (filtermatrix fm1 in db_fml)
             {
@@ -675,9 +689,13 @@ namespace lehrerabsenzen.labs_dbl
                     }  
                 }
             }
-            // Closing here leaves the shared connection closed for the next caller, which opens it
-            // itself.
-            conn.Close();
+            }
+            finally
+            {
+                // Closing here leaves the shared connection closed for the next caller, which opens it
+                // itself.
+                conn.Close();
+            }
         }
 
         

@@ -21,24 +21,30 @@ namespace lehrerabsenzen.labs_dbl
             OleDbCommand comm = new OleDbCommand(abfrage, einstellungen.con);
             
             comm.Connection.Open();
-            OleDbDataReader dr = comm.ExecuteReader();
-            while (dr.Read())
+            try
             {
-                lehrer l = new lehrer();
-                l.Id = (int)dr[0];
-                l.Nachname = dr[1].ToString();
-                l.Vorname = dr[2].ToString();
-                l.Kuerzel = dr[3].ToString();
-                // Each row triggers a separate service-type lookup while this reader is still
-                // open.
-                l.Dienstart = dienstartdaten.getdienstart((int)dr[4]);
-                // The weiblich column is added by schema version 2; on an older database this
-                // query fails.
-                l.Weiblich = (bool)dr[5];
+                OleDbDataReader dr = comm.ExecuteReader();
+                while (dr.Read())
+                {
+                    lehrer l = new lehrer();
+                    l.Id = (int)dr[0];
+                    l.Nachname = dr[1].ToString();
+                    l.Vorname = dr[2].ToString();
+                    l.Kuerzel = dr[3].ToString();
+                    // Each row triggers a separate service-type lookup while this reader is still
+                    // open.
+                    l.Dienstart = dienstartdaten.getdienstart((int)dr[4]);
+                    // The weiblich column is added by schema version 2; on an older database this
+                    // query fails.
+                    l.Weiblich = (bool)dr[5];
 
-                erg.Add(l);
+                    erg.Add(l);
+                }
             }
-            comm.Connection.Close();
+            finally
+            {
+                comm.Connection.Close();
+            }
 
             return erg;
         }
