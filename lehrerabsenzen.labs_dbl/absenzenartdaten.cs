@@ -57,7 +57,7 @@ namespace lehrerabsenzen.labs_dbl
         /// <summary>
         /// Looks the reason up in the cached dictionary held by einstellungen, not in the database.
         /// </summary>
-        public static labs_klassen.absenzenart getabsenezart(int ID)
+        public static labs_klassen.absenzenart getabsenzenart(int ID)
         {
             absenzenart absart;
             try

@@ -42,7 +42,7 @@ namespace lehrerabsenzen.labs_dbl
                     // A new lehrer object is built for every row, so two absences of the same teacher
                     // hold separate teacher instances.
                     lehrer _lehrer = new lehrer((int)reader[1], reader[17].ToString(), reader[18].ToString(), reader[19].ToString(), dienstartdaten.getdienstart((int)reader[20]), (bool)reader[21]);
-                    absenz _absenz = new absenz((int)reader[0], absenzenartdaten.getabsenezart((int)reader[2]), _lehrer, (DateTime)reader[3], reader[16].ToString(), (int)reader[4], (int)reader[5], (int)reader[6], (int)reader[7], (int)reader[8], (int)reader[9], (int)reader[10], (int)reader[11], (int)reader[12], (int)reader[13], (int)reader[14], (int)reader[15]);
+                    absenz _absenz = new absenz((int)reader[0], absenzenartdaten.getabsenzenart((int)reader[2]), _lehrer, (DateTime)reader[3], reader[16].ToString(), (int)reader[4], (int)reader[5], (int)reader[6], (int)reader[7], (int)reader[8], (int)reader[9], (int)reader[10], (int)reader[11], (int)reader[12], (int)reader[13], (int)reader[14], (int)reader[15]);
                     string abfrage_termine = @"SELECT ID, datum FROM tbl_tage WHERE (id_absenz = ?) ORDER BY datum";
                     OleDbCommand select_termine = new OleDbCommand(abfrage_termine, selectabsenzen.Connection);
                     // OLE DB binds "?" placeholders by position, not by name. The parameter name only
@@ -103,7 +103,7 @@ namespace lehrerabsenzen.labs_dbl
                 
                     lehrer _lehrer = new lehrer((int)reader[1], reader[17].ToString(), reader[18].ToString(), reader[19].ToString(), dienstartdaten.getdienstart((int)reader[20]), (bool)reader[21]);
                
-                    absenz _absenz = new absenz((int)reader[0], absenzenartdaten.getabsenezart((int)reader[2]), _lehrer, (DateTime)reader[3], reader[16].ToString(), (int)reader[4], (int)reader[5], (int)reader[6], (int)reader[7], (int)reader[8], (int)reader[9], (int)reader[10], (int)reader[11], (int)reader[12], (int)reader[13],(int)reader[14], (int)reader[15]);
+                    absenz _absenz = new absenz((int)reader[0], absenzenartdaten.getabsenzenart((int)reader[2]), _lehrer, (DateTime)reader[3], reader[16].ToString(), (int)reader[4], (int)reader[5], (int)reader[6], (int)reader[7], (int)reader[8], (int)reader[9], (int)reader[10], (int)reader[11], (int)reader[12], (int)reader[13],(int)reader[14], (int)reader[15]);
 
                     liste.Add(_absenz);
                 }

@@ -83,7 +83,7 @@ namespace lehrerabsenzen.tests
             einstellungen.Absenzenartdict = absenzenartdaten.getabsenzenartdict();
             Assert.Equal(new[] { 0, 1 }, absenzenartdaten.getabsenzenartlist().Select(a => a.Id));
             Assert.Equal(0, absenzendaten.absenzenliste().Single().Art.Id);
-            Assert.Equal(999999, absenzenartdaten.getabsenezart(id).Id);
+            Assert.Equal(999999, absenzenartdaten.getabsenzenart(id).Id);
         }
 
         [Fact]
