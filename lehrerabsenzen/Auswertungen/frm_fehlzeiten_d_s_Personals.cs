@@ -496,8 +496,8 @@ namespace lehrerabsenzen.Auswertungen
             // type appears in more than one group list.
             List<absenz> aliste2 = af_art.filtern(aliste1);
 
-            geschlechtfilter gef_m = new geschlechtfilter(true);
-            geschlechtfilter gef_w = new geschlechtfilter(false);
+            geschlechtfilter gef_w = new geschlechtfilter(true);
+            geschlechtfilter gef_m = new geschlechtfilter(false);
 
             // An empty group list is passed on unchanged. What that group then counts depends on
             // dienstartfilter.
@@ -505,67 +505,67 @@ namespace lehrerabsenzen.Auswertungen
 
             List<absenz> aliste3_a13 = df_a13.filtern(aliste2);
 
-            int a13beam_kurz_m = gef_w.auszaehlen_kurzzeit(aliste3_a13);
-            int a13beam_kurz_w = gef_m.auszaehlen_kurzzeit(aliste3_a13);
-            int a13beam_lang_m = gef_w.auszaehlen_langzeit(aliste3_a13);
-            int a13beam_lang_w = gef_m.auszaehlen_langzeit(aliste3_a13);
-            int a13beam_sons_m = gef_w.auszaehlen_sonstige(aliste3_a13);
-            int a13beam_sons_w = gef_m.auszaehlen_sonstige(aliste3_a13);
+            int a13beam_kurz_m = gef_m.auszaehlen_kurzzeit(aliste3_a13);
+            int a13beam_kurz_w = gef_w.auszaehlen_kurzzeit(aliste3_a13);
+            int a13beam_lang_m = gef_m.auszaehlen_langzeit(aliste3_a13);
+            int a13beam_lang_w = gef_w.auszaehlen_langzeit(aliste3_a13);
+            int a13beam_sons_m = gef_m.auszaehlen_sonstige(aliste3_a13);
+            int a13beam_sons_w = gef_w.auszaehlen_sonstige(aliste3_a13);
 
             dienstartfilter df_a12 = new dienstartfilter(daliste_a12);
 
             List<absenz> aliste3_a12 = df_a12.filtern(aliste2);
 
-            int a12beam_kurz_m = gef_w.auszaehlen_kurzzeit(aliste3_a12);
-            int a12beam_kurz_w = gef_m.auszaehlen_kurzzeit(aliste3_a12);
-            int a12beam_lang_m = gef_w.auszaehlen_langzeit(aliste3_a12);
-            int a12beam_lang_w = gef_m.auszaehlen_langzeit(aliste3_a12);
-            int a12beam_sons_m = gef_w.auszaehlen_sonstige(aliste3_a12);
-            int a12beam_sons_w = gef_m.auszaehlen_sonstige(aliste3_a12);
+            int a12beam_kurz_m = gef_m.auszaehlen_kurzzeit(aliste3_a12);
+            int a12beam_kurz_w = gef_w.auszaehlen_kurzzeit(aliste3_a12);
+            int a12beam_lang_m = gef_m.auszaehlen_langzeit(aliste3_a12);
+            int a12beam_lang_w = gef_w.auszaehlen_langzeit(aliste3_a12);
+            int a12beam_sons_m = gef_m.auszaehlen_sonstige(aliste3_a12);
+            int a12beam_sons_w = gef_w.auszaehlen_sonstige(aliste3_a12);
 
             dienstartfilter df_a8 = new dienstartfilter(daliste_a8);
 
             List<absenz> aliste3_a8 = df_a8.filtern(aliste2);
 
-            int a8beam_kurz_m = gef_w.auszaehlen_kurzzeit(aliste3_a8);
-            int a8beam_kurz_w = gef_m.auszaehlen_kurzzeit(aliste3_a8);
-            int a8beam_lang_m = gef_w.auszaehlen_langzeit(aliste3_a8);
-            int a8beam_lang_w = gef_m.auszaehlen_langzeit(aliste3_a8);
-            int a8beam_sons_m = gef_w.auszaehlen_sonstige(aliste3_a8);
-            int a8beam_sons_w = gef_m.auszaehlen_sonstige(aliste3_a8);
+            int a8beam_kurz_m = gef_m.auszaehlen_kurzzeit(aliste3_a8);
+            int a8beam_kurz_w = gef_w.auszaehlen_kurzzeit(aliste3_a8);
+            int a8beam_lang_m = gef_m.auszaehlen_langzeit(aliste3_a8);
+            int a8beam_lang_w = gef_w.auszaehlen_langzeit(aliste3_a8);
+            int a8beam_sons_m = gef_m.auszaehlen_sonstige(aliste3_a8);
+            int a8beam_sons_w = gef_w.auszaehlen_sonstige(aliste3_a8);
 
             dienstartfilter df_e13 = new dienstartfilter(daliste_e13);
 
             List<absenz> aliste3_e13 = df_e13.filtern(aliste2);
 
-            int e13beam_kurz_m = gef_w.auszaehlen_kurzzeit(aliste3_e13);
-            int e13beam_kurz_w = gef_m.auszaehlen_kurzzeit(aliste3_e13);
-            int e13beam_lang_m = gef_w.auszaehlen_langzeit(aliste3_e13);
-            int e13beam_lang_w = gef_m.auszaehlen_langzeit(aliste3_e13);
-            int e13beam_sons_m = gef_w.auszaehlen_sonstige(aliste3_e13);
-            int e13beam_sons_w = gef_m.auszaehlen_sonstige(aliste3_e13);
+            int e13beam_kurz_m = gef_m.auszaehlen_kurzzeit(aliste3_e13);
+            int e13beam_kurz_w = gef_w.auszaehlen_kurzzeit(aliste3_e13);
+            int e13beam_lang_m = gef_m.auszaehlen_langzeit(aliste3_e13);
+            int e13beam_lang_w = gef_w.auszaehlen_langzeit(aliste3_e13);
+            int e13beam_sons_m = gef_m.auszaehlen_sonstige(aliste3_e13);
+            int e13beam_sons_w = gef_w.auszaehlen_sonstige(aliste3_e13);
 
             dienstartfilter df_e12 = new dienstartfilter(daliste_e12);
 
             List<absenz> aliste3_e12 = df_e12.filtern(aliste2);
 
-            int e12beam_kurz_m = gef_w.auszaehlen_kurzzeit(aliste3_e12);
-            int e12beam_kurz_w = gef_m.auszaehlen_kurzzeit(aliste3_e12);
-            int e12beam_lang_m = gef_w.auszaehlen_langzeit(aliste3_e12);
-            int e12beam_lang_w = gef_m.auszaehlen_langzeit(aliste3_e12);
-            int e12beam_sons_m = gef_w.auszaehlen_sonstige(aliste3_e12);
-            int e12beam_sons_w = gef_m.auszaehlen_sonstige(aliste3_e12);
+            int e12beam_kurz_m = gef_m.auszaehlen_kurzzeit(aliste3_e12);
+            int e12beam_kurz_w = gef_w.auszaehlen_kurzzeit(aliste3_e12);
+            int e12beam_lang_m = gef_m.auszaehlen_langzeit(aliste3_e12);
+            int e12beam_lang_w = gef_w.auszaehlen_langzeit(aliste3_e12);
+            int e12beam_sons_m = gef_m.auszaehlen_sonstige(aliste3_e12);
+            int e12beam_sons_w = gef_w.auszaehlen_sonstige(aliste3_e12);
 
             dienstartfilter df_e8 = new dienstartfilter(daliste_e8);
 
             List<absenz> aliste3_e8 = df_e8.filtern(aliste2);
 
-            int e8beam_kurz_m = gef_w.auszaehlen_kurzzeit(aliste3_e8);
-            int e8beam_kurz_w = gef_m.auszaehlen_kurzzeit(aliste3_e8);
-            int e8beam_lang_m = gef_w.auszaehlen_langzeit(aliste3_e8);
-            int e8beam_lang_w = gef_m.auszaehlen_langzeit(aliste3_e8);
-            int e8beam_sons_m = gef_w.auszaehlen_sonstige(aliste3_e8);
-            int e8beam_sons_w = gef_m.auszaehlen_sonstige(aliste3_e8);
+            int e8beam_kurz_m = gef_m.auszaehlen_kurzzeit(aliste3_e8);
+            int e8beam_kurz_w = gef_w.auszaehlen_kurzzeit(aliste3_e8);
+            int e8beam_lang_m = gef_m.auszaehlen_langzeit(aliste3_e8);
+            int e8beam_lang_w = gef_w.auszaehlen_langzeit(aliste3_e8);
+            int e8beam_sons_m = gef_m.auszaehlen_sonstige(aliste3_e8);
+            int e8beam_sons_w = gef_w.auszaehlen_sonstige(aliste3_e8);
 
             // Ergebnisse ins Dataset schreiben
             DataRow r1 = dataSet1.Tables[0].NewRow();
