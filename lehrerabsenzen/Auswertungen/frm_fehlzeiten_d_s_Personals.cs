@@ -483,7 +483,7 @@ namespace lehrerabsenzen.Auswertungen
 
             // Filter erstellen      
             // terminfilter setzen
-            terminfilter tf_termin = new terminfilter((DateTime)dtp_von.Value.Date, (DateTime)dtp_bis.Value.Date);
+            terminfilter tf_termin = new terminfilter(dtp_von.Value.Date, dtp_bis.Value.Date);
             // absenzenartfilter setzen
             absenzenartfilter af_art = new absenzenartfilter(aaliste_auswahl);
 
@@ -721,21 +721,21 @@ namespace lehrerabsenzen.Auswertungen
             // The preview runs on its own thread, which is set to STA because Windows Forms
             // dialogs need a single-threaded apartment. ShowDialog on this thread runs a separate
             // message loop, so the form that started it stays usable.
-            newThread = new System.Threading.Thread(new System.Threading.ThreadStart(this.Exibe1));
+            newThread = new System.Threading.Thread(new System.Threading.ThreadStart(this.vorschauzeigen));
             newThread.SetApartmentState(System.Threading.ApartmentState.STA);
             newThread.Start();
         }
 
-        private void Exibe1()
+        private void vorschauzeigen()
         {
             // Sleep(0) only gives up the rest of the time slice before the preview is built.
             System.Threading.Thread.Sleep(0);
             // The preview form is disposed when its dialog closes, so each render gets a fresh
             // window.
-            using (PreviewForm Janela = new PreviewForm(this.inlineReportSlot1))
+            using (PreviewForm vorschau = new PreviewForm(this.inlineReportSlot1))
             {
-                vieweranpassen(Janela);
-                Janela.ShowDialog();
+                vieweranpassen(vorschau);
+                vorschau.ShowDialog();
             }
         }
 
@@ -789,9 +789,8 @@ namespace lehrerabsenzen.Auswertungen
             personalstatistikdaten.kontexte_schreiben(lstart);
 
             // Termine schreiben
-            DateTime w = dtp_von.Value;
             // Both dates are stored without the time of day, as in the report filter.
-            personalstatistikdaten.termine_schreiben(w.Date, dtp_bis.Value.Date);
+            personalstatistikdaten.termine_schreiben(dtp_von.Value.Date, dtp_bis.Value.Date);
 
             // Und jetzt die Form schließen
             this.Dispose();
