@@ -16,52 +16,52 @@ namespace lehrerabsenzen.Auswertungen
 
         #region verfuegbare Dienstarten
 
-        /// <summar Verfügbare Dienstarten
-        /// </summary>>
+        /// <summary> Verfügbare Dienstarten
+        /// </summary>
         List<dienstart> daliste = dienstartdaten.getdienstartlist();
 
-        /// <summar Zuordnung zu Dienstaltersklasse A13
-        /// </summary>>
+        /// <summary> Zuordnung zu Dienstaltersklasse A13
+        /// </summary>
         List<dienstart> daliste_a13 = new List<dienstart>();
 
-        /// <summar Zuordnung zu Dienstaltersklasse A12
-        /// </summary>>
+        /// <summary> Zuordnung zu Dienstaltersklasse A12
+        /// </summary>
         List<dienstart> daliste_a12 = new List<dienstart>();
 
-        /// <summar Zuordnung zu Dienstaltersklasse A8
-        /// </summary>>
+        /// <summary> Zuordnung zu Dienstaltersklasse A8
+        /// </summary>
         List<dienstart> daliste_a8 = new List<dienstart>();
 
-        /// <summar Zuordnung zu Dienstaltersklasse E13
-        /// </summary>>
+        /// <summary> Zuordnung zu Dienstaltersklasse E13
+        /// </summary>
         List<dienstart> daliste_e13 = new List<dienstart>();
 
-        /// <summar Zuordnung zu Dienstaltersklasse E12
-        /// </summary>>
+        /// <summary> Zuordnung zu Dienstaltersklasse E12
+        /// </summary>
         List<dienstart> daliste_e12 = new List<dienstart>();
 
-        /// <summar Zuordnung zu Dienstaltersklasse E8
-        /// </summary>>
+        /// <summary> Zuordnung zu Dienstaltersklasse E8
+        /// </summary>
         List<dienstart> daliste_e8 = new List<dienstart>();
 
         #endregion
 
         #region verfuegbare Absenzenarten
 
-        /// <summar Verfügbare Absenzenarten
-        /// </summary>>
+        /// <summary> Verfügbare Absenzenarten
+        /// </summary>
         List<absenzenart> aaliste_rest = absenzenartdaten.getabsenzenartlist();
 
-       /// <summar Auswahl Absenzenarten
-        /// </summary>>
+        /// <summary> Auswahl Absenzenarten
+        /// </summary>
         List<absenzenart> aaliste_auswahl = new List<absenzenart>();
 
         #endregion
 
         #region alle Absenzen
 
-        /// <summar Verfügbare Absenzen
-        /// </summary>>
+        /// <summary> Verfügbare Absenzen
+        /// </summary>
         List<absenz> absenzenliste = absenzendaten.absenzenliste();
 
         #endregion
