@@ -67,7 +67,7 @@ namespace lehrerabsenzen.filter
             {
                 foreach (absenz ab in inputliste)
                 {
-                    bool i = false;
+                    bool gefunden = false;
                     List<termine> Liste_mit_Terminen = new List<termine>();
                     foreach (termine te in ab.Terminliste)
                     {
@@ -76,12 +76,12 @@ namespace lehrerabsenzen.filter
                         // April keep only 5 March.
                         if (te.Datum.Date >= von.Value.Date && te.Datum.Date <= bis.Value.Date)
                         {
-                            i=true;
+                            gefunden=true;
                             Liste_mit_Terminen.Add(te);
                         }
                     }
                     // An absence with no date in range is dropped entirely.
-                    if(i==true)
+                    if(gefunden==true)
                     {
                         // The absence's own Terminliste is replaced by the dates in range. Objects
                         // in the input list are changed, and dates outside the range are lost for
@@ -95,17 +95,17 @@ namespace lehrerabsenzen.filter
             {
                 foreach (absenz ab in inputliste)
                 {
-                    bool i = false;
+                    bool gefunden = false;
                     List<termine> Liste_mit_Terminen = new List<termine>();
                     foreach (termine te in ab.Terminliste)
                     {
                         if (te.Datum.Date <= bis.Value.Date)
                         {
-                            i = true;
+                            gefunden = true;
                             Liste_mit_Terminen.Add(te);
                         }
                     }
-                    if (i == true)
+                    if (gefunden == true)
                     {
                         ab.Terminliste = Liste_mit_Terminen;
                         output.Add(ab);
@@ -116,17 +116,17 @@ namespace lehrerabsenzen.filter
             {
                 foreach (absenz ab in inputliste)
                 {
-                    bool i = false;
+                    bool gefunden = false;
                     List<termine> Liste_mit_Terminen = new List<termine>();
                     foreach (termine te in ab.Terminliste)
                     {
                         if (te.Datum.Date >= von.Value.Date)
                         {
-                            i = true;
+                            gefunden = true;
                             Liste_mit_Terminen.Add(te);
                         }
                     }
-                    if (i == true)
+                    if (gefunden == true)
                     {
                         ab.Terminliste = Liste_mit_Terminen;
                         output.Add(ab);
