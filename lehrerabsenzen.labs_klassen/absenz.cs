@@ -57,22 +57,22 @@ namespace lehrerabsenzen.labs_klassen
         {
             // Example: s2 = 1 and s5 = 1 gives "2, 5" once the trailing ", " is cut. With no
             // lesson flagged, the text ends after ": ".
-            string stundelister = "";
-            if (this.s1 == 1) { stundelister += "1, "; }
-            if (this.s2 == 1) { stundelister += "2, "; }
-            if (this.s3 == 1) { stundelister += "3, "; }
-            if (this.s4 == 1) { stundelister += "4, "; }
-            if (this.s5 == 1) { stundelister += "5, "; }
-            if (this.s6 == 1) { stundelister += "6, "; }
-            if (this.s7 == 1) { stundelister += "7, "; }
-            if (this.s8 == 1) { stundelister += "8, "; }
-            if (this.s9 == 1) { stundelister += "9, "; }
-            if (this.s10 == 1) { stundelister += "10, "; }
-            if (this.s11 == 1) { stundelister += "11, "; }
-            if (this.s12 == 1) { stundelister += "12, "; }
-            if (stundelister.EndsWith(", ")) { stundelister = stundelister.Remove(stundelister.Length - 2, 2); }
+            string stundenliste = "";
+            if (this.s1 == 1) { stundenliste += "1, "; }
+            if (this.s2 == 1) { stundenliste += "2, "; }
+            if (this.s3 == 1) { stundenliste += "3, "; }
+            if (this.s4 == 1) { stundenliste += "4, "; }
+            if (this.s5 == 1) { stundenliste += "5, "; }
+            if (this.s6 == 1) { stundenliste += "6, "; }
+            if (this.s7 == 1) { stundenliste += "7, "; }
+            if (this.s8 == 1) { stundenliste += "8, "; }
+            if (this.s9 == 1) { stundenliste += "9, "; }
+            if (this.s10 == 1) { stundenliste += "10, "; }
+            if (this.s11 == 1) { stundenliste += "11, "; }
+            if (this.s12 == 1) { stundenliste += "12, "; }
+            if (stundenliste.EndsWith(", ")) { stundenliste = stundenliste.Remove(stundenliste.Length - 2, 2); }
             // Requires Lehrer and Art to be set.
-            return this.lehrer.Nachname + " " + this.lehrer.Vorname + " (" + this.art.Art + "): " + stundelister;
+            return this.lehrer.Nachname + " " + this.lehrer.Vorname + " (" + this.art.Art + "): " + stundenliste;
         }
 
         /// <summary>
