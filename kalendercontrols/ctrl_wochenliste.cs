@@ -302,9 +302,7 @@ namespace kalendercontrols
 
 			// Rows are placed in order, each one below the previous row's new position. Tuesday
 			// must move before Wednesday.
-			var tempo = ctrl_tag_di.Location;
-			tempo.Y = ctrl_tag_mo.Location.Y + mitte - 5;
-			ctrl_tag_di.Location = tempo;
+			ctrl_tag_di.Location = new Point(ctrl_tag_di.Location.X, ctrl_tag_mo.Location.Y + mitte - 5);
 			ctrl_tag_mi.Location = new Point(ctrl_tag_mi.Location.X, ctrl_tag_di.Location.Y + mitte - 5);
 			// Friday is placed relative to Thursday's current Y, which this handler never changes.
 			ctrl_tag_fr.Location = new Point(ctrl_tag_fr.Location.X, ctrl_tag_do.Location.Y + mitte - 5);
