@@ -337,10 +337,10 @@ namespace kalendercontrols
 		/// </summary>
 		private void btn_gehezudatum_Click(object sender, EventArgs e)
 		{
-			frm_datum_waehlen wert = new frm_datum_waehlen();
-			DateTime waehlbar = wert.datumwaehlen(montag);
+			frm_datum_waehlen dialog = new frm_datum_waehlen();
+			DateTime gewaehlt = dialog.datumwaehlen(montag);
 
-			montag = montagfinden(waehlbar);
+			montag = montagfinden(gewaehlt);
 			labelsetzen();
 			gefilterte_absenzen_an_tagescontrols_weitergeben();
 		}
