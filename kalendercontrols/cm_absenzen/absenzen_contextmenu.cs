@@ -15,20 +15,20 @@ namespace kalendercontrols.cm_absenzen
         {
             ContextMenu cm = new ContextMenu();
 
-            MenuItem mi_p3 = new MenuItem("Absenz löschen");        //Aktion
-            mi_p3.Click += new System.EventHandler(mi_Click);       //Verknüpfung
+            MenuItem mi_loeschen = new MenuItem("Absenz löschen");  //Aktion
+            mi_loeschen.Click += new System.EventHandler(mi_Click); //Verknüpfung
             
-            cm.MenuItems.Add(mi_p3);
+            cm.MenuItems.Add(mi_loeschen);
 
             return cm;
         }
 
         private static void mi_Click(object sender, EventArgs e)
         {
-            MenuItem cm_parent = (MenuItem)sender;
+            MenuItem mi = (MenuItem)sender;
             // Expects the absence in the Tag of the menu the item belongs to. Any other Tag type
             // makes the cast throw.
-            absenz s = (absenz)cm_parent.Parent.Tag;
+            absenz s = (absenz)mi.Parent.Tag;
         }
     }
 }
