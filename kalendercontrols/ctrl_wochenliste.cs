@@ -179,69 +179,69 @@ namespace kalendercontrols
 			InitializeComponent();
 			// One handler per event serves all seven days. The day that raised it is not passed
 			// on, only the absence.
-			ctrl_tag_mo.AbsenzCopyRequest += ctrl_tag_sa_AbsenzCopyRequest;
-			ctrl_tag_di.AbsenzCopyRequest += ctrl_tag_sa_AbsenzCopyRequest;
-			ctrl_tag_mi.AbsenzCopyRequest += ctrl_tag_sa_AbsenzCopyRequest;
-			ctrl_tag_do.AbsenzCopyRequest += ctrl_tag_sa_AbsenzCopyRequest;
-			ctrl_tag_fr.AbsenzCopyRequest += ctrl_tag_sa_AbsenzCopyRequest;
-			ctrl_tag_sa.AbsenzCopyRequest += ctrl_tag_sa_AbsenzCopyRequest;
-			ctrl_tag_so.AbsenzCopyRequest += ctrl_tag_sa_AbsenzCopyRequest;
+			ctrl_tag_mo.AbsenzCopyRequest += ctrl_tag_AbsenzCopyRequest;
+			ctrl_tag_di.AbsenzCopyRequest += ctrl_tag_AbsenzCopyRequest;
+			ctrl_tag_mi.AbsenzCopyRequest += ctrl_tag_AbsenzCopyRequest;
+			ctrl_tag_do.AbsenzCopyRequest += ctrl_tag_AbsenzCopyRequest;
+			ctrl_tag_fr.AbsenzCopyRequest += ctrl_tag_AbsenzCopyRequest;
+			ctrl_tag_sa.AbsenzCopyRequest += ctrl_tag_AbsenzCopyRequest;
+			ctrl_tag_so.AbsenzCopyRequest += ctrl_tag_AbsenzCopyRequest;
 
-			ctrl_tag_mo.AbsenzDelRequest += ctrl_tag_sa_AbsenzDelRequest;
-			ctrl_tag_di.AbsenzDelRequest += ctrl_tag_sa_AbsenzDelRequest;
-			ctrl_tag_mi.AbsenzDelRequest += ctrl_tag_sa_AbsenzDelRequest;
-			ctrl_tag_do.AbsenzDelRequest += ctrl_tag_sa_AbsenzDelRequest;
-			ctrl_tag_fr.AbsenzDelRequest += ctrl_tag_sa_AbsenzDelRequest;
-			ctrl_tag_sa.AbsenzDelRequest += ctrl_tag_sa_AbsenzDelRequest;
-			ctrl_tag_so.AbsenzDelRequest += ctrl_tag_sa_AbsenzDelRequest;
+			ctrl_tag_mo.AbsenzDelRequest += ctrl_tag_AbsenzDelRequest;
+			ctrl_tag_di.AbsenzDelRequest += ctrl_tag_AbsenzDelRequest;
+			ctrl_tag_mi.AbsenzDelRequest += ctrl_tag_AbsenzDelRequest;
+			ctrl_tag_do.AbsenzDelRequest += ctrl_tag_AbsenzDelRequest;
+			ctrl_tag_fr.AbsenzDelRequest += ctrl_tag_AbsenzDelRequest;
+			ctrl_tag_sa.AbsenzDelRequest += ctrl_tag_AbsenzDelRequest;
+			ctrl_tag_so.AbsenzDelRequest += ctrl_tag_AbsenzDelRequest;
 
-			ctrl_tag_mo.AbsenzEditRequest += ctrl_tag_sa_AbsenzEditRequest;
-			ctrl_tag_di.AbsenzEditRequest += ctrl_tag_sa_AbsenzEditRequest;
-			ctrl_tag_mi.AbsenzEditRequest += ctrl_tag_sa_AbsenzEditRequest;
-			ctrl_tag_do.AbsenzEditRequest += ctrl_tag_sa_AbsenzEditRequest;
-			ctrl_tag_fr.AbsenzEditRequest += ctrl_tag_sa_AbsenzEditRequest;
-			ctrl_tag_sa.AbsenzEditRequest += ctrl_tag_sa_AbsenzEditRequest;
-			ctrl_tag_so.AbsenzEditRequest += ctrl_tag_sa_AbsenzEditRequest;
+			ctrl_tag_mo.AbsenzEditRequest += ctrl_tag_AbsenzEditRequest;
+			ctrl_tag_di.AbsenzEditRequest += ctrl_tag_AbsenzEditRequest;
+			ctrl_tag_mi.AbsenzEditRequest += ctrl_tag_AbsenzEditRequest;
+			ctrl_tag_do.AbsenzEditRequest += ctrl_tag_AbsenzEditRequest;
+			ctrl_tag_fr.AbsenzEditRequest += ctrl_tag_AbsenzEditRequest;
+			ctrl_tag_sa.AbsenzEditRequest += ctrl_tag_AbsenzEditRequest;
+			ctrl_tag_so.AbsenzEditRequest += ctrl_tag_AbsenzEditRequest;
 
-			ctrl_tag_mo.NewAbsenzDropRequest += ctrl_tag_mo_NewAbsenzDropRequest;
-			ctrl_tag_di.NewAbsenzDropRequest += ctrl_tag_mo_NewAbsenzDropRequest;
-			ctrl_tag_mi.NewAbsenzDropRequest += ctrl_tag_mo_NewAbsenzDropRequest;
-			ctrl_tag_do.NewAbsenzDropRequest += ctrl_tag_mo_NewAbsenzDropRequest;
-			ctrl_tag_fr.NewAbsenzDropRequest += ctrl_tag_mo_NewAbsenzDropRequest;
-			ctrl_tag_sa.NewAbsenzDropRequest += ctrl_tag_mo_NewAbsenzDropRequest;
-			ctrl_tag_so.NewAbsenzDropRequest += ctrl_tag_mo_NewAbsenzDropRequest;
+			ctrl_tag_mo.NewAbsenzDropRequest += ctrl_tag_NewAbsenzDropRequest;
+			ctrl_tag_di.NewAbsenzDropRequest += ctrl_tag_NewAbsenzDropRequest;
+			ctrl_tag_mi.NewAbsenzDropRequest += ctrl_tag_NewAbsenzDropRequest;
+			ctrl_tag_do.NewAbsenzDropRequest += ctrl_tag_NewAbsenzDropRequest;
+			ctrl_tag_fr.NewAbsenzDropRequest += ctrl_tag_NewAbsenzDropRequest;
+			ctrl_tag_sa.NewAbsenzDropRequest += ctrl_tag_NewAbsenzDropRequest;
+			ctrl_tag_so.NewAbsenzDropRequest += ctrl_tag_NewAbsenzDropRequest;
 
-			ctrl_tag_mo.TIRequest += ctrl_tag_mo_TIRequest;
-			ctrl_tag_di.TIRequest += ctrl_tag_mo_TIRequest;
-			ctrl_tag_mi.TIRequest += ctrl_tag_mo_TIRequest;
-			ctrl_tag_do.TIRequest += ctrl_tag_mo_TIRequest;
-			ctrl_tag_fr.TIRequest += ctrl_tag_mo_TIRequest;
-			ctrl_tag_sa.TIRequest += ctrl_tag_mo_TIRequest;
-			ctrl_tag_so.TIRequest += ctrl_tag_mo_TIRequest;
+			ctrl_tag_mo.TIRequest += ctrl_tag_TIRequest;
+			ctrl_tag_di.TIRequest += ctrl_tag_TIRequest;
+			ctrl_tag_mi.TIRequest += ctrl_tag_TIRequest;
+			ctrl_tag_do.TIRequest += ctrl_tag_TIRequest;
+			ctrl_tag_fr.TIRequest += ctrl_tag_TIRequest;
+			ctrl_tag_sa.TIRequest += ctrl_tag_TIRequest;
+			ctrl_tag_so.TIRequest += ctrl_tag_TIRequest;
 			labelsetzen();
 		}
 
-		private void ctrl_tag_mo_NewAbsenzDropRequest(object sender, ctrl_tagesliste.AbsenzEventArgs e)
+		private void ctrl_tag_NewAbsenzDropRequest(object sender, ctrl_tagesliste.AbsenzEventArgs e)
 		{
 			OnNewAbsenzDropRequest(e.Absenz);
 		}
 
-		private void ctrl_tag_mo_TIRequest(ctrl_tagesliste wl, DateTime e)
+		private void ctrl_tag_TIRequest(ctrl_tagesliste wl, DateTime e)
 		{
 			OnTiClick?.Invoke(this, e);
 		}
 
-		private void ctrl_tag_sa_AbsenzCopyRequest(object sender, ctrl_tagesliste.AbsenzEventArgs e)
+		private void ctrl_tag_AbsenzCopyRequest(object sender, ctrl_tagesliste.AbsenzEventArgs e)
 		{
 			OnAbsenzCopyRequest(e.Absenz);
 		}
 
-		private void ctrl_tag_sa_AbsenzDelRequest(object sender, ctrl_tagesliste.AbsenzEventArgs e)
+		private void ctrl_tag_AbsenzDelRequest(object sender, ctrl_tagesliste.AbsenzEventArgs e)
 		{
 			OnAbsenzDelRequest(e.Absenz);
 		}
 
-		private void ctrl_tag_sa_AbsenzEditRequest(object sender, ctrl_tagesliste.AbsenzEventArgs e)
+		private void ctrl_tag_AbsenzEditRequest(object sender, ctrl_tagesliste.AbsenzEventArgs e)
 		{
 			OnAbsenzEditRequest(e.Absenz);
 		}
