@@ -343,11 +343,10 @@ namespace lehrerabsenzen.labs_dbl
         public static absenz_exist existiert_absenz_mit_datum_und_lehrer(lehrer _lehrer, DateTime _datum, List<absenz> _absenzenliste)
         {
             absenz_exist ae;
-            List<absenz> absenzenliste = _absenzenliste;
             List<lehrer> lehrerfilterlist = new List<lehrer>();
             lehrerfilterlist.Add(_lehrer);
             filter.lehrerfilter filterlehrer= new filter.lehrerfilter(lehrerfilterlist);
-            List<absenz> absenzlehrer = filterlehrer.filtern(absenzenliste);
+            List<absenz> absenzlehrer = filterlehrer.filtern(_absenzenliste);
             filter.terminfilter filtertermin = new filter.terminfilter(_datum.Date, _datum.Date);
             List<absenz> absenztag = filtertermin.filtern(absenzlehrer);
             // No match returns an empty absence together with false.
